@@ -46,8 +46,9 @@ MainMenu Menu()
     var mainMenu = new GameObject().AddComponent<MainMenu>();
     foreach (var field in typeof(MainMenu).GetFields().Where(f => f.FieldType == typeof(GameObject)))
     {
-        field.SetValue(mainMenu, new GameObject());
-        ((GameObject)field.GetValue(mainMenu)).SetActive(field.Name is "mainMenuPanel" or "mainMenuScript" or "touchhighlight");
+        var part = new GameObject();
+        part.SetActive(field.Name is "mainMenuPanel" or "mainMenuScript" or "touchhighlight");
+        field.SetValue(mainMenu, part);
     }
     return mainMenu;
 }
