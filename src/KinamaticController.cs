@@ -27,6 +27,7 @@ public class KinamaticController : MonoBehaviour {
 		if (other.gameObject.tag == "newWater" ) {
 			// Stores the crash cause under GameOver before loading the Game Over scene.
 			PlayerPrefs.SetString("GameOver", "Crash");
+			Time.timeScale = 1f;
 			Application.LoadLevel("Game Over");
 		}
     }

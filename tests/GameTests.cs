@@ -33,6 +33,7 @@ public class GameTests
     [InlineData("enter slow;wait 4", "scale=0.1 ")]
     [InlineData("enter slow;wait 6", "scale=1 ")]
     [InlineData("enter newWater", "GameOver=Crash level=Game Over ")]
+    [InlineData("enter slow;enter newWater", "scale=1 ")]
     public void JobEndsInState(string input, string expected)
     {
         Assert.Contains(expected, Run(input.Split(';'))[^1]);
