@@ -6,7 +6,7 @@ public class KinamaticController : MonoBehaviour {
     public HudCameraScript hudscript;
     public GameObject Vehicle;
     void Start (){
-         hudscript = (HudCameraScript)Vehicle.GetComponent("HudCameraScript");
+         hudscript = Vehicle.GetComponent<HudCameraScript>();
     }
 
     void OnTriggerEnter(Collider other)

@@ -23,7 +23,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
         public void SendMessage(string method, object value) => components.ToList().ForEach(c => c.Send(method, value));
     }
 
